@@ -11,12 +11,12 @@ public class Ads {
 
 		if (!showedAds) {
 			corpration coprationStruct = GameDefine.CORP[GameDefine.ChannelID];
-			Admob.Instance ().initAdmob (coprationStruct.BANNER_ID, coprationStruct.INTERSTITIAL_ID); //初始化	
+			Admob.Instance ().initAdmob (coprationStruct.Banner, coprationStruct.Inter); //初始化	
 			Admob.Instance ().bannerEventHandler += onBannerEvent;
 			Admob.Instance ().interstitialEventHandler += onInterstitialEvent;
 			Admob.Instance ().loadInterstitial ();
 			showedAds = true;
-			Debug.Log (coprationStruct.NAME + coprationStruct.BANNER_ID + coprationStruct.INTERSTITIAL_ID);
+			Debug.Log (coprationStruct.ID + coprationStruct.Banner + coprationStruct.Inter);
 		}
 	}
 

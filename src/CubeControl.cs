@@ -104,7 +104,7 @@ public class CubeControl : MonoBehaviour {
 
 	void Start () 
 	{
-	    Analytics.StartWithAppKeyAndChannelId("YOUR_UMENG_APP_KEY", GameDefine.CORP[GameDefine.ChannelID].NAME);
+	    Analytics.StartWithAppKeyAndChannelId("YOUR_UMENG_APP_KEY", GameDefine.CORP[GameDefine.ChannelID].ID);
         Analytics.SetLogEnabled(false);
         mTransform = transform;
 		mDTransform = GameObject.Find ("DCube").transform;										//用mTransform提取方块的位置坐标
@@ -601,7 +601,7 @@ public class CubeControl : MonoBehaviour {
 					float gap = 0.2f;
 					if (thisobj.transform.position.x < oldobj.transform.position.x) 
 					{
-						a = thisobj.transform.position.x - thisobj.transform.localScale.x / 2 - gap;
+						a = thisobj.transform.position.x - sx / 2 - gap;
 					}
 					else
 					{
@@ -623,7 +623,7 @@ public class CubeControl : MonoBehaviour {
 					float gap = 0.2f;
 					if (thisobj.transform.position.z < oldobj.transform.position.z) 
 					{
-						a = thisobj.transform.position.z - thisobj.transform.localScale.z / 2 - gap;
+						a = thisobj.transform.position.z - sz / 2 - gap;
 					}
 					else
 					{

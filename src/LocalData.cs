@@ -14,23 +14,6 @@ public class languagemember{
 	}
 
 [System.Serializable]
-public class corpration{
-	public string NAME;
-	public string BANNER_ID;
-	public string INTERSTITIAL_ID;
-
-	public corpration(string n,string b, string i){
-		NAME = n;
-		BANNER_ID = b;
-		INTERSTITIAL_ID = i;
-
-
-	}
-
-
-}
-
-[System.Serializable]
 public class refencenes
 {
     public int isSelected;
