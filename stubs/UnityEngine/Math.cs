@@ -25,11 +25,6 @@ namespace UnityEngine
 		{
 			return new Vector2 (v.x, v.y);
 		}
-
-		public override string ToString ()
-		{
-			return string.Format ("({0:0.##}, {1:0.##})", x, y);
-		}
 	}
 
 	public struct Vector3

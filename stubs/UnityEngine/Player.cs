@@ -20,7 +20,7 @@ namespace UnityEngine
 		static readonly List<(Object obj, int due)> destroys = new List<(Object, int)> ();
 		static readonly BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-		public static int frameCount { get; private set; }
+		static int frameCount;
 		internal static bool touched;
 		internal static Vector2 touchPosition;
 		internal static KeyCode key = KeyCode.None;
