@@ -84,8 +84,8 @@ namespace UnityEngine
 		public static GameObject Find (string name)
 		{
 			string[] parts = name.Split ('/');
-			foreach (GameObject go in Player.objects.ToList ()) {
-				if (!go || !go.activeInHierarchy) continue;
+			foreach (GameObject go in Player.objects) {
+				if (!go.activeInHierarchy) continue;
 				Transform t = go.transform;
 				int i = parts.Length - 1;
 				while (i >= 0 && t != null && t.name == parts [i]) {
