@@ -203,27 +203,27 @@ public class JobTests
 	public void Job09_Skins_BuyRefusePickAndRecolourOnBack ()
 	{
 		Play.Fresh ();
-		Play.WriteData ("{\"diamond\": 250,\"record\": 0,\"skinList\":" + Play.Skins (0, 0) + "}");
+		Play.WriteData ("{\"diamond\": 399,\"record\": 0,\"skinList\":" + Play.Skins (0, 0) + "}");
 		Play.Load ("Main");
 		Play.Run ("click CanvasUI/GroupGameStart/ButtonStyle");
 		Assert.True (StylePanel.mScrollViewRoot.activeSelf);
 		Assert.Contains ("sound Buys", Play.Run ("click StyleScreen/ScrollView/ViewContent/Skin3"));
 		Assert.Equal ("◆ -200", UIControl.tAddDiamonds.text);
-		Assert.Equal ("{\"diamond\": 50,\"record\": 0,\"skinList\":" + Play.Skins (0, 0, 3) + "}", Play.ReadData ());
+		Assert.Equal ("{\"diamond\": 199,\"record\": 0,\"skinList\":" + Play.Skins (0, 0, 3) + "}", Play.ReadData ());
 		Assert.Contains ("sound Buyf", Play.Run ("click StyleScreen/ScrollView/ViewContent/Skin5"));
 		Assert.Equal (0, GameDefine.mGameData.skinList [5].isUnlock);
 		Assert.Equal (3, GameDefine.ColorStyleNumb);
 
 		Play.Run ("click StyleScreen/ButtonBack");
 		Assert.False (StylePanel.mScrollViewRoot.activeSelf);
-		Assert.Equal ("{\"diamond\": 50,\"record\": 0,\"skinList\":" + Play.Skins (3, 0, 3) + "}", Play.ReadData ());
+		Assert.Equal ("{\"diamond\": 199,\"record\": 0,\"skinList\":" + Play.Skins (3, 0, 3) + "}", Play.ReadData ());
 		Play.Assert (new Color (1, 140 / 255f, 0, 0.1f), Play.Find ("NewCube0").GetComponent<Renderer> ().material.color);
 		Play.Assert (new Color (1, 140 / 255f, 0, 0.1f), Play.Find ("DCube").GetComponent<Renderer> ().material.color);
 		Assert.Contains (ColorDefine.BGColor_FIRE, c => (Color)c == ColorControl.m.backgroundColor);
 
 		Play.Run ("click CanvasUI/GroupGameStart/ButtonStyle", "click StyleScreen/ScrollView/ViewContent/Skin0", "back");
 		Assert.False (StylePanel.mScrollViewRoot.activeSelf);
-		Assert.Equal ("{\"diamond\": 50,\"record\": 0,\"skinList\":" + Play.Skins (0, 0, 3) + "}", Play.ReadData ());
+		Assert.Equal ("{\"diamond\": 199,\"record\": 0,\"skinList\":" + Play.Skins (0, 0, 3) + "}", Play.ReadData ());
 	}
 
 	[Fact]

@@ -46,6 +46,7 @@ public class RuleTests
 		cube = Play.Find ("NewCube3").transform;
 		Assert.Equal (1.2f, cube.localScale.x, 3);
 		Assert.Equal (0.1f, cube.position.x, 3);
+		Assert.Equal (-0.85f, Play.Find ("CutCubeRoot").transform.GetChild (2).position.x, 3);
 		Assert.Equal (0.1f, Play.Find ("NewCube4").transform.position.x, 3);
 	}
 

@@ -4,8 +4,7 @@
  * host's "show" prints.
  */
 using System;
-using System.IO;
-using System.IO.Compression;
+using SkiaSharp;
 
 namespace UnityEngine
 {
@@ -109,47 +108,12 @@ namespace UnityEngine
 		/// <summary>A PNG of the texture's size; its pixels are black, since nothing renders.</summary>
 		public byte[] EncodeToPNG ()
 		{
-			MemoryStream png = new MemoryStream ();
-			png.Write (new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
-			byte[] header = new byte[13];
-			BigEndian (header, 0, (uint)width);
-			BigEndian (header, 4, (uint)height);
-			header [8] = 8;
-			header [9] = 2;
-			Chunk (png, "IHDR", header);
-			MemoryStream pixels = new MemoryStream ();
-			using (ZLibStream z = new ZLibStream (pixels, CompressionLevel.Fastest, true)) {
-				z.Write (new byte[height * (1 + width * 3)]);
-			}
-			Chunk (png, "IDAT", pixels.ToArray ());
-			Chunk (png, "IEND", new byte[0]);
-			return png.ToArray ();
-		}
-
-		static void BigEndian (byte[] buffer, int at, uint value)
-		{
-			for (int i = 0; i < 4; i++) {
-				buffer [at + i] = (byte)(value >> (24 - 8 * i));
-			}
-		}
-
-		static void Chunk (Stream png, string type, byte[] data)
-		{
-			byte[] block = new byte[12 + data.Length];
-			BigEndian (block, 0, (uint)data.Length);
-			for (int i = 0; i < 4; i++) {
-				block [4 + i] = (byte)type [i];
-			}
-			data.CopyTo (block, 8);
-			uint crc = 0xFFFFFFFF;
-			for (int i = 4; i < 8 + data.Length; i++) {
-				crc ^= block [i];
-				for (int k = 0; k < 8; k++) {
-					crc = (crc >> 1) ^ (0xEDB88320 & (uint)-(int)(crc & 1));
+			using (SKBitmap bitmap = new SKBitmap (width, height, SKColorType.Rgb888x, SKAlphaType.Opaque)) {
+				bitmap.Erase (SKColors.Black);
+				using (SKData png = bitmap.Encode (SKEncodedImageFormat.Png, 100)) {
+					return png.ToArray ();
 				}
 			}
-			BigEndian (block, 8 + data.Length, ~crc);
-			png.Write (block);
 		}
 	}
 }

@@ -3,6 +3,7 @@
  * Rect and Mathf.PingPong.
  */
 using System;
+using System.Globalization;
 
 namespace UnityEngine
 {
@@ -50,7 +51,7 @@ namespace UnityEngine
 
 		public override string ToString ()
 		{
-			return string.Format ("({0:0.##}, {1:0.##}, {2:0.##})", x, y, z);
+			return string.Format (CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", x, y, z);
 		}
 	}
 
@@ -101,7 +102,7 @@ namespace UnityEngine
 
 		public override string ToString ()
 		{
-			return string.Format ("RGBA({0:0.###}, {1:0.###}, {2:0.###}, {3:0.###})", r, g, b, a);
+			return string.Format (CultureInfo.InvariantCulture, "RGBA({0:0.###}, {1:0.###}, {2:0.###}, {3:0.###})", r, g, b, a);
 		}
 	}
 
