@@ -50,7 +50,9 @@ public class Ads {
 	
 	private static void onInterstitialEvent(string eventName, string msg)
 	{
-		Umeng.Analytics.Event ("ShowAds_Interstitial");
+		if (eventName == "onAdOpened") {
+			Umeng.Analytics.Event ("ShowAds_Interstitial");
+		}
 		Debug.LogError("handler onAdmobEvent---" + eventName + "   " + msg);
 
 
@@ -58,7 +60,9 @@ public class Ads {
 
 	private static void onBannerEvent(string eventName, string msg)
 	{
-		Umeng.Analytics.Event ("ShowAds_Banner");
+		if (eventName == "onAdLoaded") {
+			Umeng.Analytics.Event ("ShowAds_Banner");
+		}
 		Debug.LogError("handler onAdmobBannerEvent---" + eventName + "   " + msg);
 	}
 }

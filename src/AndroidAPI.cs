@@ -25,6 +25,10 @@ public class AndroidAPI : MonoBehaviour
         AndroidJavaClass unityPlayerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject activitObject = unityPlayerClass.GetStatic<AndroidJavaObject>("currentActivity");
         AndroidJavaObject packageObject = activitObject.Call<AndroidJavaObject>("getPackageName");
-        return packageObject.Call<string>("toString");
+        string packageName = packageObject.Call<string>("toString");
+        packageObject.Dispose();
+        activitObject.Dispose();
+        unityPlayerClass.Dispose();
+        return packageName;
     }
 }

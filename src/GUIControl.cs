@@ -65,7 +65,7 @@ public class GUIControl : MonoBehaviour {
         Destroy(rt);  
     //最后将这些纹理数据，成一个png图片文件 
         byte[] bytes = screenShot.EncodeToPNG();  
-        string filename = Application.dataPath + "/Screenshot.png";  
+        string filename = Application.persistentDataPath + "/Screenshot.png";  
         System.IO.File.WriteAllBytes(filename, bytes);  
         Debug.Log(string.Format("截屏了一张照片: {0}", filename));  
 

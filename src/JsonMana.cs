@@ -33,6 +33,8 @@ public class JsonMana : MonoBehaviour {
         }
         else
         {
+            sr.Close();
+            sr.Dispose();
             return null;
         }
     }
@@ -119,6 +121,8 @@ public class JsonMana : MonoBehaviour {
         }
         else
         {
+            sr.Close();
+            sr.Dispose();
             return null;
         }
     }

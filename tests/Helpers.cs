@@ -26,7 +26,6 @@ static class Play
 	internal static void Init ()
 	{
 		Environment.SetEnvironmentVariable ("GAME_PERSISTENT_DATA_PATH", Data);
-		Environment.SetEnvironmentVariable ("GAME_DATA_PATH", Path.Combine (Folder, "data"));
 		Console.SetOut (log);
 		Host.Register ();
 	}

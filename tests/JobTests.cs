@@ -286,10 +286,9 @@ public class JobTests
 		Assert.DoesNotContain ("admob interstitial shown", printed);
 
 		printed = Play.Run ("tap", "wait 0.02");
-		Assert.Contains ("umeng Event ShowAds_Interstitial", printed);
 		Assert.Contains ("admob banner defaultBanner shown", printed);
 		printed = Play.Start () + Play.Drop (3f) + Play.Run ("wait 0.5");
-		Assert.Contains ("admob interstitial shown", printed);
+		Assert.Contains ("admob interstitial shown\numeng Event ShowAds_Interstitial", printed);
 	}
 
 	[Fact]
@@ -346,6 +345,6 @@ public class JobTests
 		Assert.NotNull (GUIControl.CaptureCamera (camera, new Rect (0, 0, 64, 32)));
 		Assert.Null (camera.targetTexture);
 		Assert.Null (RenderTexture.active);
-		Play.AssertPng (Path.Combine (Application.dataPath, "Screenshot.png"), 64, 32);
+		Play.AssertPng (Path.Combine (Application.persistentDataPath, "Screenshot.png"), 64, 32);
 	}
 }

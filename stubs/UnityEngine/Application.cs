@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Unity engine's Application, PlayerPrefs, Debug, JsonUtility and GUI. The data
- * folders are settings: GAME_PERSISTENT_DATA_PATH and GAME_DATA_PATH, each with a default folder
- * that is created when missing. PlayerPrefs live in a file in persistentDataPath, so that they
+ * folder is a setting: GAME_PERSISTENT_DATA_PATH, with a default folder that is created when
+ * missing. PlayerPrefs live in a file in persistentDataPath, so that they
  * last from one launch to the next.
  */
 using System;
@@ -20,7 +20,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static string persistentDataPath { get { return Folder ("GAME_PERSISTENT_DATA_PATH", "persistent"); } }
-		public static string dataPath { get { return Folder ("GAME_DATA_PATH", "data"); } }
 
 		/// <summary>The stand-in is an Android phone.</summary>
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the AdMob plug-in: no ads are fetched or shown. Each call prints one line, a loaded
  * interstitial is ready until it is shown, and loading an interstitial or showing a banner tells
- * the matching event handler that the ad has loaded.
+ * the matching event handler that the ad has loaded; showing the interstitial tells it the ad opened.
  */
 using System;
 
@@ -52,6 +52,7 @@ namespace admob
 		{
 			Console.WriteLine ("admob interstitial shown");
 			interstitialReady = false;
+			if (interstitialEventHandler != null) interstitialEventHandler ("onAdOpened", "interstitial");
 		}
 
 		public void showBannerRelative (AdSize size, int position, int marginY, string instanceName)
