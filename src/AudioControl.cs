@@ -52,7 +52,7 @@ public class AudioControl : MonoBehaviour {
     {
         if (isSound == 0)
         {
-            sa[(n)].Play();
+            sa[n].Play();
         }
     }
 

@@ -186,7 +186,7 @@ public class CubeControl : MonoBehaviour {
 			//每mColorChangeTime个cube换一次背景
 			if ((mCubeNumber + 2) % mColorChangeTime == 0)
 			{			
-				ColorControl.nbc = (Color)ColorControl.RandBGColor2 ();
+				ColorControl.nbc = ColorControl.RandBGColor2 ();
 			}
 
 			AfterCutScale ACS;						//临时变量存储、提取 方块切之后的大小和位置

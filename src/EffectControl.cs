@@ -63,7 +63,7 @@ public class EffectControl : MonoBehaviour {
 		{
 			// t is whole after its first step, so adding a fixed step below 1 and rounding up adds
 			// exactly 1. At a 0.02 s step, 100 counts is 2 s; t is never reset.
-			t = (float)Math.Ceiling ((double)(t + Time.fixedDeltaTime));
+			t = (float)Math.Ceiling (t + Time.fixedDeltaTime);
 			if (t % 100 == 0)
 			{
 				// Every 100 steps stars 0 and 2 play, and every 200 steps stars 1 and 3 play as
