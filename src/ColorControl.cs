@@ -203,7 +203,7 @@ public class ColorControl : MonoBehaviour {
 
 	//彩色
 	public static Color RAINBOW(){
-		float ColorChangeInc = 15;
+		float ColorChangeInc = mColorChangeInc;
 		float ColorChangeInc2 = 7;
 		float ColorMax = 195;
 		float ColorMin = 65;

@@ -532,8 +532,8 @@ public class CubeControl : MonoBehaviour {
 					EffectControl.ShowEffect (an);
 					mStatus.Score = false;
 				}
-				// an = 7 means the eighth perfect drop in a row.
-				if (an == 7)
+				// an = ChangeSpeedNum (7) means the eighth perfect drop in a row.
+				if (an == ChangeSpeedNum)
 				{
 					GameDefine.mGameData.diamond = GameDefine.mGameData.diamond + 10;
 					UIControl.tAddDiamonds.text = "◆ +10";
