@@ -9,13 +9,13 @@ public class ColorControl : MonoBehaviour {
 	public static Color nbc;
 	public static string cturn = "b";//轉變時改變type
 	public static bool cs = true;//加減
-	public static Camera m= GameObject.Find ("MainCamera").GetComponent<Camera>();//取得"Main Camera"
+	public static Camera mMainCamera= GameObject.Find ("MainCamera").GetComponent<Camera>();//取得"Main Camera"
 	public static bool  isBgColorChange = false;//背景顏色改變
 	public static bool  isCubeColorChage =false;//方塊改變功能啟動
 	private static int ClownCount = 0;
 	
 	public static void BackgroundIni(){
-		m.backgroundColor=RandBGColor2();
+		mMainCamera.backgroundColor=RandBGColor2();
 		nbc = RandBGColor2();
 	}
 	
@@ -336,8 +336,8 @@ public class ColorControl : MonoBehaviour {
 	public static void LerpColor(Color sc,Color ec){//ColorStart ColorEnd
 		float time = 1.0f;
 		float lerp = Mathf.PingPong (Time.deltaTime * 2.5f, time) / time;//0f~1f
-		if(m.backgroundColor!=ec){
-			m.backgroundColor=Color.Lerp(sc, ec, lerp);
+		if(mMainCamera.backgroundColor!=ec){
+			mMainCamera.backgroundColor=Color.Lerp(sc, ec, lerp);
 		}else{
 			isBgColorChange=false;
 		}

@@ -362,7 +362,7 @@ public class CubeControl : MonoBehaviour {
 		//变换背景颜色
 		if (ColorControl.isBgColorChange)
 		{
-			ColorControl.LerpColor (ColorControl.m.backgroundColor, ColorControl.nbc);
+			ColorControl.LerpColor (ColorControl.mMainCamera.backgroundColor, ColorControl.nbc);
 		}
 
 		if (!isGameOver)

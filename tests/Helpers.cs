@@ -52,7 +52,7 @@ static class Play
 		StylePanel.mStyleSelected.Clear ();
 		SceneManager.LoadScene (scene);
 		if (scene == "Main") {
-			ColorControl.m = Find ("MainCamera").GetComponent<Camera> ();
+			ColorControl.mMainCamera = Find ("MainCamera").GetComponent<Camera> ();
 			Run ("wait 0.02");
 		}
 		return log.ToString ().Substring (mark);

@@ -101,7 +101,7 @@ public class JobTests
 	{
 		Play.Launch ();
 		Play.Start ();
-		Color background = ColorControl.m.backgroundColor;
+		Color background = ColorControl.mMainCamera.backgroundColor;
 		ColorControl.nbc = new Color (0, 0, 0, 1);
 		for (int i = 0; i < 8; i++) {
 			string printed = Play.Drop (0.05f);
@@ -122,10 +122,10 @@ public class JobTests
 
 		while (CubeControl.mCubeNumber < 18) {
 			Play.Drop (0.05f);
-			Play.Assert (background, ColorControl.m.backgroundColor);
+			Play.Assert (background, ColorControl.mMainCamera.backgroundColor);
 		}
 		Play.Run ("wait 0.1");
-		Assert.True (ColorControl.m.backgroundColor.r < background.r || ColorControl.m.backgroundColor.g < background.g);
+		Assert.True (ColorControl.mMainCamera.backgroundColor.r < background.r || ColorControl.mMainCamera.backgroundColor.g < background.g);
 	}
 
 	[Fact]
@@ -219,7 +219,7 @@ public class JobTests
 		Assert.Equal ("{\"diamond\": 199,\"record\": 0,\"skinList\":" + Play.Skins (3, 0, 3) + "}", Play.ReadData ());
 		Play.Assert (new Color (1, 140 / 255f, 0, 0.1f), Play.Find ("NewCube0").GetComponent<Renderer> ().material.color);
 		Play.Assert (new Color (1, 140 / 255f, 0, 0.1f), Play.Find ("DCube").GetComponent<Renderer> ().material.color);
-		Assert.Contains (ColorDefine.BGColor_FIRE, c => (Color)c == ColorControl.m.backgroundColor);
+		Assert.Contains (ColorDefine.BGColor_FIRE, c => (Color)c == ColorControl.mMainCamera.backgroundColor);
 
 		Play.Run ("click CanvasUI/GroupGameStart/ButtonStyle", "click StyleScreen/ScrollView/ViewContent/Skin0", "back");
 		Assert.False (StylePanel.mScrollViewRoot.activeSelf);

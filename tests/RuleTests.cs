@@ -185,7 +185,7 @@ public class RuleTests
 			ColorControl.CubeStyleInit ();
 			Play.Assert ((Color)skin [1], Play.Find ("NewCube0").GetComponent<Renderer> ().material.color);
 			Play.Assert ((Color)skin [1], Play.Find ("DCube").GetComponent<Renderer> ().material.color);
-			Assert.Contains ((Color32[])skin [2], c => (Color)c == ColorControl.m.backgroundColor);
+			Assert.Contains ((Color32[])skin [2], c => (Color)c == ColorControl.mMainCamera.backgroundColor);
 		}
 
 		GameDefine.ColorStyleNumb = 0;
@@ -194,12 +194,12 @@ public class RuleTests
 		ColorControl.cs = true;
 		ColorControl.CubeStyleInit ();
 		Play.Assert (new Color (107 / 255f, 107 / 255f, 115 / 255f, 0.1f), Play.Find ("NewCube0").GetComponent<Renderer> ().material.color);
-		Assert.Contains (ColorDefine.BGColor_RAINBOW, c => (Color)c == ColorControl.m.backgroundColor);
+		Assert.Contains (ColorDefine.BGColor_RAINBOW, c => (Color)c == ColorControl.mMainCamera.backgroundColor);
 
 		GameDefine.ColorStyleNumb = 6;
 		ColorControl.CubeStyleInit ();
 		Color clown = Play.Find ("NewCube0").GetComponent<Renderer> ().material.color;
 		Assert.Contains (clown, new[] { new Color (0, 32 / 255f, 170 / 255f, 1), new Color (170 / 255f, 0, 0, 1), new Color (1, 1, 1, 1) });
-		Assert.Contains (ColorDefine.BGColor_CLOWN, c => (Color)c == ColorControl.m.backgroundColor);
+		Assert.Contains (ColorDefine.BGColor_CLOWN, c => (Color)c == ColorControl.mMainCamera.backgroundColor);
 	}
 }
