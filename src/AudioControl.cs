@@ -14,12 +14,12 @@ public class AudioControl : MonoBehaviour {
     public static int an;
     public static int lastn;
     public static List<AudioSource> sa;
-    public static int isSound;
+    public static int isMute;
 
     void Awake()
     {
         sa = new List<AudioSource>();
-        isSound = PlayerPrefs.GetInt("isound", 0);
+        isMute = PlayerPrefs.GetInt("isound", 0);
        
 
         aCut = GameObject.Find("Audio/Cut").transform.GetComponent<AudioSource>();
@@ -40,7 +40,7 @@ public class AudioControl : MonoBehaviour {
 
     public static void PlayCutAudio()
     {
-        if (isSound == 0)
+        if (isMute == 0)
         {
             aCut.Play();
         }
@@ -50,7 +50,7 @@ public class AudioControl : MonoBehaviour {
 
     public static void PlayScoreAudio(int n)
     {
-        if (isSound == 0)
+        if (isMute == 0)
         {
             sa[n].Play();
         }
@@ -58,7 +58,7 @@ public class AudioControl : MonoBehaviour {
 
     public static void PlayStartAudio()
     {
-        if (isSound == 0)
+        if (isMute == 0)
         {
             aPlay.Play();
         }

@@ -685,8 +685,8 @@ public class CubeControl : MonoBehaviour {
 
 	IEnumerator PlayStartMusic(float waitTime)
 	{
-		// The start music plays only when AudioControl.isSound is 0.
-		if (AudioControl.isSound == 0)
+		// The start music plays only when AudioControl.isMute is 0.
+		if (AudioControl.isMute == 0)
 		{
 			yield return new WaitForSeconds (waitTime);
 			AudioControl.aGameStart.Play ();

@@ -18,7 +18,7 @@ public class bSound : MonoBehaviour {
 		if (GameDefine.isShowAds) {
 			buSound.transform.localPosition = new Vector2 (200.0f, -700.0f);
 		}
-		if (AudioControl.isSound == 0) {
+		if (AudioControl.isMute == 0) {
 			buSoundImage.SetActive (true);
 			buSoundImageMute.SetActive (false);
 		} else {
@@ -31,16 +31,16 @@ public class bSound : MonoBehaviour {
 
     
 	public void Click(){
-        isSound();
+        ToggleSound();
     }
 
-	public static void isSound(){
+	public static void ToggleSound(){
         if(buSoundImage.activeSelf)
         {
             
             buSoundImage.SetActive(false);
             buSoundImageMute.SetActive(true);
-            AudioControl.isSound = 1;
+            AudioControl.isMute = 1;
 			Umeng.Analytics.Event ("SoundOff");
         }
         else
@@ -48,9 +48,9 @@ public class bSound : MonoBehaviour {
             AudioControl.aButton.Play();
             buSoundImage.SetActive(true);
             buSoundImageMute.SetActive(false);
-            AudioControl.isSound = 0;
+            AudioControl.isMute = 0;
 			Umeng.Analytics.Event ("SoundOn");
         }
-        PlayerPrefs.SetInt("isound", AudioControl.isSound);
+        PlayerPrefs.SetInt("isound", AudioControl.isMute);
     }
 }

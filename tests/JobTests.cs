@@ -194,7 +194,7 @@ public class JobTests
 		Assert.DoesNotContain ("sound Score", printed);
 
 		Play.Load ("Main");
-		Assert.Equal (1, AudioControl.isSound);
+		Assert.Equal (1, AudioControl.isMute);
 		Assert.True (bSound.buSoundImageMute.activeSelf);
 		Assert.False (bSound.buSoundImage.activeSelf);
 	}
