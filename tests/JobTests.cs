@@ -1,5 +1,5 @@
 /*
- * One test for each job in jobs.md, started where the job starts: the host's scenes, frame loop
+ * One test for each job the game does, started where the job starts: the host's scenes, frame loop
  * and input commands.
  */
 using System.IO;
@@ -12,7 +12,7 @@ public class JobTests
 	const string Store = "open https://play.google.com/store/apps/details?id=com.example.game";
 
 	[Fact]
-	public void Job01_Launch_LoadsMainAfterTheSplashAndKeepsAnalytics ()
+	public void Launch_LoadsMainAfterTheSplashAndKeepsAnalytics ()
 	{
 		Play.Fresh ();
 		Play.Load ("Splash");
@@ -29,7 +29,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job02_SavedProgressAndLanguage_FirstRunCarriesOldDataLaterRunRestoresTheSkin ()
+	public void SavedProgressAndLanguage_FirstRunCarriesOldDataLaterRunRestoresTheSkin ()
 	{
 		Play.Fresh ();
 		Play.WriteData ("{\"diamond\": 7, \"record\": 3, \"skinList\": [{\"name\": \"classic\", \"id\": 0}]}", "GameData.json");
@@ -48,7 +48,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job03_Play_HidesTheStartGroupAndSlidesTheFirstCubeFromTheEdge ()
+	public void Play_HidesTheStartGroupAndSlidesTheFirstCubeFromTheEdge ()
 	{
 		Play.Launch ();
 		string printed = Play.Run ("click CanvasUI/GroupGameStart/ButtonPlay");
@@ -65,7 +65,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_DropAndTrim_TrimsAlignsDropsThePieceAndRaisesTheCamera ()
+	public void DropAndTrim_TrimsAlignsDropsThePieceAndRaisesTheCamera ()
 	{
 		Play.Launch ();
 		Play.Start ();
@@ -97,7 +97,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job05_PerfectDrops_SnapComboSoundsRingsGemsWideningAndBackground ()
+	public void PerfectDrops_SnapComboSoundsRingsGemsWideningAndBackground ()
 	{
 		Play.Launch ();
 		Play.Start ();
@@ -129,7 +129,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job06_GameOver_SavesTheRecordAndShowsEndPanelAdPromptZoomAndStars ()
+	public void GameOver_SavesTheRecordAndShowsEndPanelAdPromptZoomAndStars ()
 	{
 		Play.Fresh ();
 		PlayerPrefs.SetInt ("RateCount", 4);
@@ -158,7 +158,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job07_Restart_ClearsTheTowerAndRestoresTheCamera_NotOnLikeOrWhileRating ()
+	public void Restart_ClearsTheTowerAndRestoresTheCamera_NotOnLikeOrWhileRating ()
 	{
 		Play.Fresh ();
 		PlayerPrefs.SetInt ("RateCount", 4);
@@ -182,7 +182,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job08_SoundOff_SwapsImagesSilencesTheGameAndLasts ()
+	public void SoundOff_SwapsImagesSilencesTheGameAndLasts ()
 	{
 		Play.Launch ();
 		Play.Run ("click CanvasUI/GroupGameStart/ButtonSound");
@@ -200,7 +200,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job09_Skins_BuyRefusePickAndRecolourOnBack ()
+	public void Skins_BuyRefusePickAndRecolourOnBack ()
 	{
 		Play.Fresh ();
 		Play.WriteData ("{\"diamond\": 399,\"record\": 0,\"skinList\":" + Play.Skins (0, 0) + "}");
@@ -227,7 +227,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job10_RatingPrompt_RateStoresAndOpensTheStore_NotYetOnlyHides ()
+	public void RatingPrompt_RateStoresAndOpensTheStore_NotYetOnlyHides ()
 	{
 		Play.Fresh ();
 		PlayerPrefs.SetInt ("RateCount", 4);
@@ -255,7 +255,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job11_LikeAndShare_OpenTheStoreAndShareTheScreenshot ()
+	public void LikeAndShare_OpenTheStoreAndShareTheScreenshot ()
 	{
 		Play.Launch ();
 		Play.Start ();
@@ -274,7 +274,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job12_Ads_InitBannerEachGameRemovedAtGameOverInterstitialEverySecond ()
+	public void Ads_InitBannerEachGameRemovedAtGameOverInterstitialEverySecond ()
 	{
 		Play.Fresh ();
 		string printed = Play.Load ("Main");
@@ -292,7 +292,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job13_AnalyticsDemo_StartsASessionAndReportsLevels ()
+	public void AnalyticsDemo_StartsASessionAndReportsLevels ()
 	{
 		Play.Load ("Example");
 		Assert.Equal ("umeng StartWithAppKeyAndChannelId app key App Store\numeng SetLogEnabled True\numeng StartLevel your level name\n", Play.Run ("tap 400 1770"));
@@ -301,7 +301,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job14_Align_LinesUpCubeTest2OnZ ()
+	public void Align_LinesUpCubeTest2OnZ ()
 	{
 		Play.Load ("Align");
 		Play.Run ("wait 0.02");
@@ -311,7 +311,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job15_DataBase_StoresThreeUnderScore ()
+	public void DataBase_StoresThreeUnderScore ()
 	{
 		Play.Fresh ();
 		Assert.Equal (0, DataBase.ReadGameData ());
@@ -320,7 +320,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job16_Cubecolor_RainbowCyclesBlackWhiteAlternates ()
+	public void Cubecolor_RainbowCyclesBlackWhiteAlternates ()
 	{
 		cubecolor colors = new cubecolor ();
 		Play.Assert (new Color (7 / 255f, 7 / 255f, 15 / 255f, 0.1f), colors.RAINBOW ());
@@ -338,7 +338,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job17_CameraCapture_WritesAPngOfTheRectsSize ()
+	public void CameraCapture_WritesAPngOfTheRectsSize ()
 	{
 		Play.Launch ();
 		Camera camera = Play.Find ("MainCamera").GetComponent<Camera> ();
